@@ -1,0 +1,40 @@
+using Entity;
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace XIOCard
+{
+    public partial class frmDIShow : Sunny.UI.UIEditForm
+    {
+        public bool SelectEnable { get; set; }
+        public List<XDIDO> InputItems { get; set; } = new List<XDIDO>();
+        public List<XDIDO> selectItems { get; set; } = new List<XDIDO>();
+        ctrlDIsShow ctrlDIs = null;
+        public frmDIShow()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// InputItems is handed to the list control only here, so it must be set before the form is
+        /// shown.
+        /// </summary>
+        private void frmDIShow_Load(object sender, EventArgs e)
+        {
+            ctrlDIs = new ctrlDIsShow();
+            ctrlDIs.IsShowSelect = true;
+            ctrlDIs.inputDIs = InputItems;
+            ctrlDIs.Dock = DockStyle.Fill;
+            this.uiPanel1.Controls.Add(ctrlDIs);
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            // This takes the control's own selection list, not a copy.
+            selectItems = ctrlDIs.outSelect;
+            this.DialogResult = DialogResult.OK;
+        }
+    }
+
+}
