@@ -37,7 +37,7 @@ namespace XIOCard
         private void DODialog_Load(object sender, EventArgs e)
         {
             // Instance must be an XIOCardMgr, which registers itself in its constructor.
-            var item = (IEntityMgr<XIOCard>.Instance as XIOCardMgr).GetSelectDO();
+            var item = GetSelect(IEntityMgr<XIOCard>.Instance as XIOCardMgr);
             if (item.Count != 0)
             {
                 ObjectOut = item[0];
@@ -50,7 +50,7 @@ namespace XIOCard
         }
         private void button1_Click(object sender, EventArgs e)
         {
-            var item = (IEntityMgr<XIOCard>.Instance as XIOCardMgr).GetSelectDO();
+            var item = GetSelect(IEntityMgr<XIOCard>.Instance as XIOCardMgr);
             if (item.Count != 0)
             {
                 ObjectOut = item[0];
@@ -60,6 +60,14 @@ namespace XIOCard
             {
                 ObjectOut = null;
             }
+        }
+
+        /// <summary>
+        /// 打开选择界面；DIDialog 改为选择输入点
+        /// </summary>
+        protected virtual System.Collections.Generic.List<XDIDO> GetSelect(XIOCardMgr mgr)
+        {
+            return mgr.GetSelectDO();
         }
 
         private void btnOK_Click(object sender, EventArgs e)
