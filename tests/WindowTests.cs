@@ -64,12 +64,13 @@ namespace XIOCard.Tests
         public void TypeEditor_ReturnsThePointPickedInItsDialog(bool input)
         {
             var card = Card(NewManager(), "SimCard");
-            var open = new Func<Form, bool>(f => f.Visible);
+            int ticks = 0;
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
                     var forms = Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList();
+                    if (++ticks > 200) forms.ForEach(f => f.Close()); // no hang when a dialog does not close
                     var picker = forms.FirstOrDefault(f => f is frmDIShow || f is frmDOShow);
                     var dialog = forms.OfType<DODialog>().FirstOrDefault();
                     var item = picker == null ? null : Find<ctrlDOShow>(picker).FirstOrDefault();
