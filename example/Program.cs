@@ -19,15 +19,8 @@ namespace Example
             Console.WriteLine("Version " + finder.Version);
             dynamic manager = finder.GetManager();
             manager.SetUser(new IUser());
-            try
-            {
-                Console.WriteLine("Init: " + manager.Init());
-            }
-            catch (Exception ex)
-            {
-                // A card whose driver DLL can't be loaded stops the load; the window still opens to mend it.
-                Console.WriteLine("Init failed: " + ex.Message);
-            }
+            // A card whose driver DLL can't be loaded gives false; the window still opens to mend it.
+            Console.WriteLine("Init: " + manager.Init());
             Application.Run((Form)manager.ShowManager());
         }
     }

@@ -59,30 +59,40 @@ namespace XIOCard
         /// <summary>
         /// Runs once: after a successful load IsLoad is set and later calls return at once. Each
         /// card gets its driver loaded from CardInstanceDll, and the driver receives the card's
-        /// settings.
+        /// settings. A card whose driver can't be loaded is logged and skipped, the other cards
+        /// still get theirs, and the result is false, so the next call loads again.
         /// </summary>
         public override bool LoadConfig()
         {
             if (IsLoad) return true;
-            IsLoad = base.LoadConfig();
+            bool load = base.LoadConfig();
             foreach (var item in Items)
             {
-                var o = item.LoadInstance(item.CardInstanceDll);
-                // The loaded object must be an XIOCard, or the cast throws and ends the load.
-                item.CardInstance = (XIOCard)o;
-                // The lists are assigned by reference, so the driver and the manager share the
-                // same point objects.
-                item.CardInstance.DIList = item.DIList;
-                item.CardInstance.DOList = item.DOList;
-                item.CardInstance.DeviceNO = item.DeviceNO;
-                item.CardInstance.Port = item.Port;
-                item.CardInstance.DINumt = item.DINumt;
-                item.CardInstance.DONumt = item.DONumt;
-                item.CardInstance.CardType = item.CardType;
-                // CardTypes is read from the driver after CardType has been copied to it.
-                item.CardTypes = item.CardInstance.GetSupportType();
-                var item1 = item.CardInstance.GetVersion();
+                try
+                {
+                    var o = item.LoadInstance(item.CardInstanceDll);
+                    // The loaded object must be an XIOCard, or the cast throws and the card is skipped.
+                    item.CardInstance = (XIOCard)o;
+                    // The lists are assigned by reference, so the driver and the manager share the
+                    // same point objects.
+                    item.CardInstance.DIList = item.DIList;
+                    item.CardInstance.DOList = item.DOList;
+                    item.CardInstance.DeviceNO = item.DeviceNO;
+                    item.CardInstance.Port = item.Port;
+                    item.CardInstance.DINumt = item.DINumt;
+                    item.CardInstance.DONumt = item.DONumt;
+                    item.CardInstance.CardType = item.CardType;
+                    // CardTypes is read from the driver after CardType has been copied to it.
+                    item.CardTypes = item.CardInstance.GetSupportType();
+                    var item1 = item.CardInstance.GetVersion();
+                }
+                catch (Exception ex)
+                {
+                    IDebug.ErrorOut(GetType().ToString() + ".LoadConfig", ex.ToString());
+                    load = false;
+                }
             }
+            IsLoad = load;
             return IsLoad;
         }
 

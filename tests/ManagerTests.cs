@@ -66,6 +66,13 @@ namespace XIOCard.Tests
             Assert.True(mgr.LoadConfig());
             Card(mgr, "NoSuchCard");
             Assert.False(mgr.Init());
+
+            // A driver that can't be loaded skips its card only, and the next call loads again.
+            Card(mgr, "SimCard");
+            var loaded = new XIOCardMgr();
+            Assert.False(loaded.LoadConfig());
+            Assert.NotNull(loaded.Items[1].CardInstance);
+            Assert.False(loaded.LoadConfig());
         }
 
         [Fact]
