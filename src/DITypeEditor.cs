@@ -13,7 +13,8 @@ namespace XIOCard
         public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
         {
             // The editor is declared as a drop-down, yet EditValue opens DIDialog with ShowDialog.
-            // The property then takes whatever ObjectOut holds after it closes, null included.
+            // The property takes its ObjectOut only when an input was picked and OK closed it;
+            // otherwise it keeps its value.
             return System.Drawing.Design.UITypeEditorEditStyle.DropDown;
         }
 
@@ -24,11 +25,13 @@ namespace XIOCard
             IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService(
                  typeof(IWindowsFormsEditorService));
             //创建一个自己设计的编辑器，将编辑赋给它，其实就是创建这个编辑器要显示内容
-            DIDialog rse = new DIDialog(value) { Text = "选择输入DI" };
-            //这里模拟对话框打开，要再模拟的格式输入以后，确定事提交自己编辑的值，取消是不修改内容
-            service.ShowDialog(rse);
-            //将结果保留
-            value = rse.ObjectOut;
+            using (DIDialog rse = new DIDialog(value) { Text = "选择输入DI" })
+            {
+                //这里模拟对话框打开，要再模拟的格式输入以后，确定事提交自己编辑的值，取消是不修改内容
+                if (service.ShowDialog(rse) == DialogResult.OK && rse.ObjectOut != null)
+                    //将结果保留
+                    value = rse.ObjectOut;
+            }
             //返回值
             return value;
         }

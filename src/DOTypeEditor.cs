@@ -16,9 +16,8 @@ namespace XIOCard
         public override UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context)
         {
 
-            // EditValue hands the current value to DODialog and returns its ObjectOut as is. The
-            // property becomes null whenever no output was picked, whichever button closed the
-            // dialog.
+            // EditValue hands the current value to DODialog and returns its ObjectOut only when an
+            // output was picked and OK closed the dialog; otherwise the property keeps its value.
             return System.Drawing.Design.UITypeEditorEditStyle.DropDown;
         }
 
@@ -29,11 +28,13 @@ namespace XIOCard
             IWindowsFormsEditorService service = (IWindowsFormsEditorService)provider.GetService(
                  typeof(IWindowsFormsEditorService));
             //创建一个自己设计的编辑器，将编辑赋给它，其实就是创建这个编辑器要显示内容
-            DODialog rse = new DODialog(value) { Text = "选择输入DO" };
-            //这里模拟对话框打开，要再模拟的格式输入以后，确定事提交自己编辑的值，取消是不修改内容
-            service.ShowDialog(rse);
-            //将结果保留
-            value = rse.ObjectOut;
+            using (DODialog rse = new DODialog(value) { Text = "选择输入DO" })
+            {
+                //这里模拟对话框打开，要再模拟的格式输入以后，确定事提交自己编辑的值，取消是不修改内容
+                if (service.ShowDialog(rse) == DialogResult.OK && rse.ObjectOut != null)
+                    //将结果保留
+                    value = rse.ObjectOut;
+            }
             //返回值
             return value;
         }

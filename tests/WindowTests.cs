@@ -65,6 +65,7 @@ namespace XIOCard.Tests
         {
             var card = Card(NewManager(), "SimCard");
             int ticks = 0;
+            string pickerButton = "btnOK", dialogButton = "btnOK";
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -74,18 +75,28 @@ namespace XIOCard.Tests
                     var picker = forms.FirstOrDefault(f => f is frmDIShow || f is frmDOShow);
                     var dialog = forms.OfType<DODialog>().FirstOrDefault();
                     var item = picker == null ? null : Find<ctrlDOShow>(picker).FirstOrDefault();
-                    if (item != null)
+                    if (picker != null && pickerButton == "btnCancel")
+                        Click(picker, pickerButton);
+                    else if (item != null)
                     {
                         Find<CheckBox>(item).Single().Checked = true;
                         Click(picker, "btnOK");
                     }
                     else if (picker == null && dialog != null)
-                        Click(dialog, "btnOK");
+                        Click(dialog, dialogButton);
                 };
                 timer.Start();
                 var editor = input ? (System.Drawing.Design.UITypeEditor)new DITypeEditor() : new DOTypeEditor();
                 var value = editor.EditValue(null, new EditorService(), null);
                 Assert.Same(input ? card.DIList[0] : card.DOList[0], value);
+
+                // Cancel in the dialog, or nothing picked, keeps the old value.
+                var old = new XDIDO { Name = "old" };
+                dialogButton = "btnCancel";
+                Assert.Same(old, editor.EditValue(null, new EditorService(), old));
+                pickerButton = "btnCancel";
+                dialogButton = "btnOK";
+                Assert.Same(old, editor.EditValue(null, new EditorService(), old));
             }
         }
 
