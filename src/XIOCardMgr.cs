@@ -261,12 +261,14 @@ namespace XIOCard
         /// </summary>
         public List<XDIDO> GetSelectDO()
         {
-            var frm = new frmDOShow();
-            frm.InputItems = GetAllDO();
-            if (DialogResult.OK == frm.ShowDialog())
+            using (var frm = new frmDOShow())
             {
-                return frm.selectItems;
+                frm.InputItems = GetAllDO();
+                if (DialogResult.OK == frm.ShowDialog())
+                {
+                    return frm.selectItems;
 
+                }
             }
             return new List<XDIDO>();
 
@@ -274,12 +276,14 @@ namespace XIOCard
 
         public List<XDIDO> GetSelectDI()
         {
-            var frm = new frmDIShow();
-            frm.InputItems = GetAllDI();
-            if (DialogResult.OK == frm.ShowDialog())
+            using (var frm = new frmDIShow())
             {
-                return frm.selectItems;
+                frm.InputItems = GetAllDI();
+                if (DialogResult.OK == frm.ShowDialog())
+                {
+                    return frm.selectItems;
 
+                }
             }
             return new List<XDIDO>();
         }

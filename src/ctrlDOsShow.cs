@@ -29,6 +29,7 @@ namespace XIOCard
         private void AddDIs()
         {
             this.Controls.Clear();
+            ctrls.ForEach(a => a.Dispose());
             ctrls.Clear();
             if (inputDOs != null)
             {
