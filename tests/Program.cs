@@ -9,10 +9,9 @@ namespace XIOCard.Tests
     /// </summary>
     static class Program
     {
-        static int Main(string[] args)
+        static void Main(string[] args)
         {
             Environment.Exit(ConsoleRunner.Run(args).GetAwaiter().GetResult());
-            return 0;
         }
     }
 }
