@@ -183,9 +183,8 @@ namespace XIOCard
             // The library must sit in the startup folder; the name is given without extension, so
             // "Card1" loads StartupPath\Card1.DLL.
             var dllPath = System.Windows.Forms.Application.StartupPath + "\\" + path + ".DLL";
-            var tempName = string.Format("{0}", dllPath);
             object obj = null;
-            Assembly assembly = Assembly.LoadFrom(tempName);
+            Assembly assembly = Assembly.LoadFrom(dllPath);
             foreach (Type type in assembly.GetTypes())
             {
                 if (null == type.BaseType) continue;
@@ -373,13 +372,11 @@ namespace XIOCard
         /// </summary>
         public XDIDO GetDI(string Id)
         {
-            var tempT = this.DIList.Find(a => a.ID == Id);
-            return tempT;
+            return this.DIList.Find(a => a.ID == Id);
         }
         public XDIDO GetDO(string Id)
         {
-            var tempT = this.DOList.Find(a => a.ID == Id);
-            return tempT;
+            return this.DOList.Find(a => a.ID == Id);
         }
         #endregion
 

@@ -84,7 +84,7 @@ namespace XIOCard
                     item.CardInstance.CardType = item.CardType;
                     // CardTypes is read from the driver after CardType has been copied to it.
                     item.CardTypes = item.CardInstance.GetSupportType();
-                    var item1 = item.CardInstance.GetVersion();
+                    item.CardInstance.GetVersion();
                 }
                 catch (Exception ex)
                 {
@@ -181,13 +181,9 @@ namespace XIOCard
         {
             try
             {
-                var targetObj = mathSoure;
-
-                int n = 0;
                 //迭代操作目标对象，查找类型为 XDIDO 的属性，按ID替换为管理器中的对象
-                foreach (var targetProperty in targetObj.GetType().GetProperties())
+                foreach (var targetProperty in mathSoure.GetType().GetProperties())
                 {
-                    n++;
                     if (null == targetProperty) continue;
                     if (targetProperty.PropertyType == typeof(XDIDO))
                     {
@@ -297,8 +293,7 @@ namespace XIOCard
         /// </summary>
         public XDIDO AddDO(XIOCard card, XDIDO add)
         {
-            XDIDO item = null;
-            item = card.AddDO(add);
+            XDIDO item = card.AddDO(add);
             if (item != null)
             {
                 //更新配置
@@ -312,8 +307,7 @@ namespace XIOCard
 
         public XDIDO UpdataDO(XIOCard card, XDIDO Up)
         {
-            XDIDO item = null;
-            item = card.UpdataDO(Up);
+            XDIDO item = card.UpdataDO(Up);
             if (item != null)
             {
                 //更新配置
@@ -335,8 +329,7 @@ namespace XIOCard
 
         public XDIDO AddDI(XIOCard card, XDIDO add)
         {
-            XDIDO item = null;
-            item = card.AddDI(add);
+            XDIDO item = card.AddDI(add);
             if (item != null)
             {
                 //更新配置
@@ -350,8 +343,7 @@ namespace XIOCard
 
         public XDIDO UpdataDI(XIOCard card, XDIDO Up)
         {
-            XDIDO item = null;
-            item = card.UpdataDI(Up);
+            XDIDO item = card.UpdataDI(Up);
             if (item != null)
             {
                 //更新配置

@@ -33,13 +33,11 @@ namespace XIOCard
             ctrls.Clear();
             if (inputDOs != null)
             {
-                int Num = 0;
                 foreach (var item in inputDOs)
                 {
 
                     ctrlDOShow di = new ctrlDOShow(item);
                     di.IsShowSelect = this.IsShowSelect;
-                    Num++;
                     di.OnAddToList += AddSelect;
                     di.OndeleteFromList += DeleteSelect;
                     ctrls.Add(di);
