@@ -7,7 +7,7 @@ namespace XIOCard
     /// </summary>
     public class DIDialog : DODialog
     {
-        public DIDialog(object recTxt) : base(recTxt)
+        public DIDialog(object value) : base(value)
         {
         }
         protected override List<XDIDO> GetSelect(XIOCardMgr mgr)

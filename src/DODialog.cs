@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Sunny.UI;
 using Entity;
-using XIOCard;
 
 namespace XIOCard
 {
@@ -12,10 +11,10 @@ namespace XIOCard
         /// The incoming value is expected to be an XDIDO or null. Its Name only fills the read-only
         /// text box; ObjectOut starts unset.
         /// </summary>
-        public DODialog(object recTxt)
+        public DODialog(object value)
         {
             InitializeComponent();
-            if (recTxt == null)
+            if (value == null)
             {
                 this.uiTextBox1.Text = "";
                 ObjectIn = null;
@@ -23,7 +22,7 @@ namespace XIOCard
             }
             else
             {
-                ObjectIn = recTxt as XDIDO;
+                ObjectIn = value as XDIDO;
                 this.uiTextBox1.Text = ObjectIn.Name.ToString();
             }
         }

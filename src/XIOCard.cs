@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Reflection;
 using System.ComponentModel;
-using XIOCard;
 namespace XIOCard
 {
     /// <summary>

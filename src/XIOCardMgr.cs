@@ -194,13 +194,13 @@ namespace XIOCard
                         }
                         else
                         {
-                            string iXDIDO = (val as XDIDO).ID;
-                            XDIDO Di = GetDI(iXDIDO);
-                            if (Di == null)
+                            string id = (val as XDIDO).ID;
+                            XDIDO point = GetDI(id);
+                            if (point == null)
                             {
-                                Di = GetDO(iXDIDO);
+                                point = GetDO(id);
                             }
-                            targetProperty.SetValue(mathSoure, Di);
+                            targetProperty.SetValue(mathSoure, point);
                         }
                     }
 

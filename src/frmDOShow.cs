@@ -10,7 +10,7 @@ namespace XIOCard
         public bool SelectEnable { get; set; }
         public List<XDIDO> InputItems { get; set; } = new List<XDIDO>();
         public List<XDIDO> selectItems { get; set; } = new List<XDIDO>();
-        ctrlDOsShow ctrlDIs = null;
+        ctrlDOsShow ctrlDOs = null;
         public frmDOShow()
         {
             InitializeComponent();
@@ -19,7 +19,7 @@ namespace XIOCard
         private void btnOK_Click(object sender, EventArgs e)
         {
             // This takes the control's own selection list, not a copy.
-            selectItems = ctrlDIs.outSelect;
+            selectItems = ctrlDOs.outSelect;
             this.DialogResult = DialogResult.OK;
         }
 
@@ -29,11 +29,11 @@ namespace XIOCard
         /// </summary>
         private void frmDOShow_Load(object sender, EventArgs e)
         {
-            ctrlDIs = new ctrlDOsShow();
-            ctrlDIs.IsShowSelect = true;
-            ctrlDIs.inputDOs = InputItems;
-            ctrlDIs.Dock = DockStyle.Fill;
-            this.uiPanel1.Controls.Add(ctrlDIs);
+            ctrlDOs = new ctrlDOsShow();
+            ctrlDOs.IsShowSelect = true;
+            ctrlDOs.inputDOs = InputItems;
+            ctrlDOs.Dock = DockStyle.Fill;
+            this.uiPanel1.Controls.Add(ctrlDOs);
         }
     }
 
